@@ -11,26 +11,10 @@ namespace Panuon.UI.Silver
 
 	public static class ButtonHelper
 	{
-		public static readonly DependencyProperty IsWaitingProperty = DependencyProperty.RegisterAttached (
-			"IsWaiting" , typeof (bool) , typeof (ButtonHelper) , new PropertyMetadata (false , OnIsWaitingChanged));
-
-		public static bool GetIsWaiting ( DependencyObject element )
-		{
-			return (bool)element.GetValue (IsWaitingProperty);
-		}
-
 		/// <summary>While set, the button is disabled: it shows that it is busy and can't be clicked again.</summary>
-		public static void SetIsWaiting ( DependencyObject element , bool value )
+		public static void SetIsWaiting ( UIElement button , bool value )
 		{
-			element.SetValue (IsWaitingProperty , value);
-		}
-
-		private static void OnIsWaitingChanged ( DependencyObject d , DependencyPropertyChangedEventArgs e )
-		{
-			if ( d is UIElement element )
-			{
-				element.IsEnabled = !(bool)e.NewValue;
-			}
+			button.IsEnabled = !value;
 		}
 	}
 
