@@ -79,7 +79,7 @@ namespace PelsaRio
 		{
 			// Create a new HTTP POST request message
 			HttpRequestMessage request = new HttpRequestMessage (HttpMethod.Post , "https://api.novelai.net/ai/generate-image");
-			string token = input_apiToken.Password;
+			string token = this.Dispatcher.Invoke (new System.Func<string> (() => input_apiToken.Password));
 			request.Headers.Authorization = new AuthenticationHeaderValue ("Bearer" , token);
 			string body = "";
 			// The body is built through the dispatcher because this method is called from the
