@@ -10,6 +10,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Web;
 using System.Windows;
 using System.Windows.Media.Imaging;
 
@@ -87,11 +88,12 @@ namespace PelsaRio
 			this.Dispatcher.Invoke (new System.Action (() =>
 			{
 				// Numbers use the invariant culture so the JSON always gets a dot decimal, e.g.
-				// guidance 5.5 and never "5,5". Line breaks are stripped from both prompts. The
-				// seed field is left out entirely when the box is empty.
-				body = "{\"input\":\"" + (KaWPF.WpfRichtxtboxOutput (prompt).Replace("\n" , "").Replace("\r" , "")) + "\",\"model\":\"nai-diffusion-3\",\"action\":\"generate\",\"parameters\":{\"params_version\":1," +
+				// guidance 5.5 and never "5,5". Line breaks are stripped from both prompts, and their
+				// quotes and backslashes are escaped as JSON needs. The seed field is left out
+				// entirely when the box is empty.
+				body = "{\"input\":\"" + HttpUtility.JavaScriptStringEncode (KaWPF.WpfRichtxtboxOutput (prompt).Replace("\n" , "").Replace("\r" , "")) + "\",\"model\":\"nai-diffusion-3\",\"action\":\"generate\",\"parameters\":{\"params_version\":1," +
 		"\"width\":" + input_width.Text + ",\"height\":" + input_height.Text + ",\"scale\":" + input_guidance.Value.ToString(CultureInfo.InvariantCulture) + ",\"sampler\":\"" + input_sampler.Text + "\",\"steps\":" + input_steps.Value.ToString(CultureInfo.InvariantCulture) + "," + (string.IsNullOrEmpty(input_seed.Text)? "" : "\"seed\":" + input_seed.Text + ",") + "\"n_samples\":1,\"ucPreset\":0,\"qualityToggle\":true,\"sm\":false,\"sm_dyn\":false,\"dynamic_thresholding\":false,\"controlnet_strength\":1,\"legacy\":false,\"add_original_image\":false,\"uncond_scale\":"
-		+ input_unco.Value.ToString(CultureInfo.InvariantCulture) + ",\"cfg_rescale\":" + input_cfg.Value.ToString(CultureInfo.InvariantCulture) + ",\"noise_schedule\":\"" + input_noise.Text + "\",\"legacy_v3_extend\":false,\"negative_prompt\":\"" + (KaWPF.WpfRichtxtboxOutput(nevprompt).Replace("\n", "").Replace("\r", "")) + "\"}}";
+		+ input_unco.Value.ToString(CultureInfo.InvariantCulture) + ",\"cfg_rescale\":" + input_cfg.Value.ToString(CultureInfo.InvariantCulture) + ",\"noise_schedule\":\"" + input_noise.Text + "\",\"legacy_v3_extend\":false,\"negative_prompt\":\"" + HttpUtility.JavaScriptStringEncode (KaWPF.WpfRichtxtboxOutput(nevprompt).Replace("\n", "").Replace("\r", "")) + "\"}}";
 			}));
 			
 			// Create the content for the request
