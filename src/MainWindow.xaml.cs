@@ -38,7 +38,7 @@ namespace PelsaRio
 		{
 			byte [] responseContent;
 			
-				if ( SendRequest (MixGenerateImagePost (), out responseContent) )
+				if ( SendRequest (BuildGenerateImageRequest (), out responseContent) )
 				{
 					string path = System.Environment.CurrentDirectory + string.Format ("/IMG/{0}.png" , GetNextImageNumber(System.Environment.CurrentDirectory + "/IMG/" ));
 					File.WriteAllBytes (path , responseContent);
@@ -76,7 +76,7 @@ namespace PelsaRio
 			
 		}
 
-		private HttpRequestMessage MixGenerateImagePost ()
+		private HttpRequestMessage BuildGenerateImageRequest ()
 		{
 			// Create a new HTTP POST request message
 			HttpRequestMessage request = new HttpRequestMessage (HttpMethod.Post , "https://api.novelai.net/ai/generate-image");
