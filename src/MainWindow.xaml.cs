@@ -214,7 +214,7 @@ namespace PelsaRio
 		{
 			// initialization
 
-			var imgfolder = Directory.CreateDirectory (System.Environment.CurrentDirectory + "/IMG/");
+			Directory.CreateDirectory (System.Environment.CurrentDirectory + "/IMG/");
 
 			KaWPF.WpfRichtxtboxInput (prompt , Properties.Settings.Default.prompt);
 			KaWPF.WpfRichtxtboxInput (nevprompt , Properties.Settings.Default.nevprompt);
