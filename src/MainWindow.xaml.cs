@@ -23,7 +23,7 @@ namespace PelsaRio
 			InitializeComponent ();
 		}
 
-		private async void Button_Click (object sender, RoutedEventArgs e)
+		private void Button_Click (object sender, RoutedEventArgs e)
 		{
 			ButtonHelper.SetIsWaiting (button_generate, true);
 			// Generation runs off the UI thread so the window stays responsive. The waiting state
